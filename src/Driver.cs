@@ -1,21 +1,12 @@
-using Mogo.Game;
-using Mogo.GameData;
-using Mogo.ShowItem;
-using Mogo.Util;
+using Welrovo.Game;
+using Welrovo.GameData;
+using Welrovo.Util;
 using UnityEngine;
 using System;
-using Mogo.Network;
-using Mogo.Mission;
 using System.Text;
-using GameLoader.Utils.CustomType;
 using ProtoBuf;
 using GameLogic;
-using Mogo.FSM;
-using Mogo.Skill;
 using UI;
-using Mogo.Helpers;
-using Mogo.Heart;
-using Mogo.Entities;
 
 public class Driver : MonoBehaviour {
 
@@ -72,7 +63,7 @@ public class Driver : MonoBehaviour {
 		FreeTypeData.fileName = "xml2/FreeTypeFont" + Language.Lang_suffix;
 		FightLogData.fileName = "xml2/FightLogConfig" + Language.Lang_suffix;
 		Language.instance.init("data/Lang/initialchinese" + Language.Lang_suffix, true);
-		LoadingUI.UI_Loading_win.SetText(common.getInitLanguageString("@CheckUpdate"));
+		UI.LoadingUI.UI_Loading_win.SetText(common.getInitLanguageString("@CheckUpdate"));
 
 		GamePrecedure.Init();
 		VersionManager.Instance.Init();
@@ -128,7 +119,7 @@ public class Driver : MonoBehaviour {
 
 	void InitPhase2()
 	{
-		LoadingUI.UI_Loading_win.SetText(common.getInitLanguageString("@PlzStandBy"));
+		UI.LoadingUI.UI_Loading_win.SetText(common.getInitLanguageString("@PlzStandBy"));
 		if(Application.platform == RuntimePlatform.Android&&Application.platform != RuntimePlatform.WindowsPlayer)
 		{
 			EventDispatcher.RemoveEventListener(Events.InitEvent.Reboot, RestartGame);
@@ -178,7 +169,7 @@ public class Driver : MonoBehaviour {
 		ResourceLoader.Instance.LoadRes("UI/Monster/Monster");
 		ResourceLoader.Instance.LoadRes("UI/SkillIcon/SkillIcon");
 		ResourceLoader.Instance.LoadRes("UI/角色图片/角色图片",()=>{
-			LoadingUI.UI_Loading_win.SetProgress(100,()=>{
+			UI.LoadingUI.UI_Loading_win.SetProgress(100,()=>{
 				UIManager.Instance.OpenWindow("UI_dengluzhuce");
 			},0.5f);
 		});
@@ -321,7 +312,7 @@ public class Driver : MonoBehaviour {
             builder.Append("&rmb=");
             builder.Append(ChargeMgr.CurrentItem.ProductPrice);
             builder.Append("&amount=1&serverid=");
-            builder.Append(dengluzhuce.UI_dengluzhuce.currentSelectID);
+            builder.Append(UI.dengluzhuce.UI_dengluzhuce.currentSelectID);
             LoggerHelper.Error("msg:" + builder.ToString(),true);
             HttpPost(builder.ToString(), string.Empty);
         }

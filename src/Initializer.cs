@@ -17,6 +17,7 @@ public class Initializer : MonoBehaviour {
 		yield return null;  
 		GamePrecedure.Instance = gameObject.AddComponent<GamePrecedure>();
 		Driver.Instance = gameObject.AddComponent<Driver>();
+		gameObject.AddComponent<SDKManager>();
 		DestroyImmediate(this);
 		Serialize.Init();
 		Serialize_cb.Init();

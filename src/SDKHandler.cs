@@ -3,14 +3,10 @@ using System.IO;
 using System.Net;
 using UnityEngine;
 using UI;
-using Mogo.Game;
+using Welrovo.Game;
 using MiniJSON;
-using Mogo.Util;
-using ACTIVITY;
-using Mogo.Game.Data;
-using Mogo.GameData;
-using pb = global::Mogo.Game.DataProxy;
-using Mogo.RPC;
+using Welrovo.Util;
+using Welrovo.GameData;
 public class SDKHandler
 {
     public string info = "得到的返回消息";
@@ -163,6 +159,8 @@ public class SDKHandler
         Dictionary<string, object> result = Json.Decode(args) as Dictionary<string, object>;
         string userID = result["userid"].ToString();
         string token = result["token"].ToString();  
+        ServerDataManager.UserName = userID;
+        ServerDataManager.Token = token;
         checkToken(userID,token);
     }
 

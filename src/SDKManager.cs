@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using MiniJSON;
-using Mogo.Util;
+using Welrovo.Util;
 
 public class SDKManager : MonoBehaviour
 {

@@ -59,5 +59,14 @@ namespace UI.jingcaihuodong
 			m_n17 = (GTextField)GetChildAt(16);
 			m_n18 = (GList)GetChildAt(17);
 		}
+
+		protected override void OnInit()
+		{
+			base.OnInit();
+			foreach (ProtoFiles.ShopItem item in Welrovo.Game.ServerDataManager.instance.ShopItemList)
+			{
+				((UI_xiaokuang)m_n18.AddItemFromPool()).Init(item);
+			}
+		}
 	}
 }

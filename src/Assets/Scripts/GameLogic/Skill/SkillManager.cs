@@ -6,7 +6,6 @@ using Welrovo.Game;
 using ProtoBuf;
 using ProtoFiles;
 using Welrovo.Util;
-using Welrovo.Utils;
 using UI;
 using DataCache;
 
