@@ -29,10 +29,6 @@ public static class Servers
         WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:8090");
     }
 
-    public static T Last<T>(GameServer server) where T : class
-    {
-        lock (server.Received) return server.Received.OfType<T>().LastOrDefault();
-    }
 }
 
 /// <summary>
@@ -96,6 +92,17 @@ public class GameHost : IDisposable
     public void Settle()
     {
         for (int i = 0; i < 40; i++) { Player.Frame(); Thread.Sleep(5); }
+    }
+
+    /// <summary>Does what the player does, then waits until the server has received a T.</summary>
+    public T Expect<T>(GameServer server, Action action) where T : class
+    {
+        int before;
+        lock (server.Received) before = server.Received.Count;
+        action();
+        T received = null;
+        StepUntil(() => { lock (server.Received) return (received = server.Received.Skip(before).OfType<T>().FirstOrDefault()) != null; });
+        return received;
     }
 
     public void LogIn(string account = GameServer.KnownAccount)
