@@ -95,7 +95,7 @@ namespace UnityEngine
         internal static List<Repeating> invokes = new List<Repeating>();
         internal static float clock;
 
-        public static float FrameTime { get { return 1f / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 30); } }
+        static float FrameTime { get { return 1f / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 30); } }
 
         public static void Frame()
         {

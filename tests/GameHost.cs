@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Reflection;
 using System.Reflection.Emit;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using FairyGUI;
 using UI;
@@ -44,7 +45,7 @@ public class GameHost : IDisposable
 
     public GameHost(RuntimePlatform platform = RuntimePlatform.WindowsEditor, string identifier = "Test", string dataPath = null, string serverList = null)
     {
-        Servers.Game1.ToString();
+        RuntimeHelpers.RunClassConstructor(typeof(Servers).TypeHandle);
         Reset();
         Console.SetOut(TextWriter.Synchronized(_output));
         DataPath = dataPath ?? Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));

@@ -39,25 +39,7 @@ public class GameServer
 
     public void Start()
     {
-        _listener.Start();
-        new Thread(() =>
-        {
-            try
-            {
-                while (true)
-                {
-                    TcpClient client = _listener.AcceptTcpClient();
-                    new Thread(() => Serve(client.GetStream())) { IsBackground = true }.Start();
-                }
-            }
-            catch (SocketException) { }
-        }) { IsBackground = true }.Start();
-    }
-
-    public void Stop()
-    {
-        _listener.Stop();
-        lock (_clients) _clients.ForEach(c => c.Close());
+        WebServer.Listen(_listener, client => Serve(client.GetStream()));
     }
 
     /// <summary>Pushes the open activities to every connected client (the operator's "activities").</summary>

@@ -21,22 +21,26 @@ public class WebServer
 
     public void Start()
     {
-        _listener.Start();
+        Listen(_listener, Serve);
+    }
+
+    /// <summary>Starts the listener and serves each connection on a thread of its own.</summary>
+    public static void Listen(TcpListener listener, Action<TcpClient> serve)
+    {
+        listener.Start();
         new Thread(() =>
         {
             try
             {
                 while (true)
                 {
-                    TcpClient client = _listener.AcceptTcpClient();
-                    new Thread(() => Serve(client)) { IsBackground = true }.Start();
+                    TcpClient client = listener.AcceptTcpClient();
+                    new Thread(() => serve(client)) { IsBackground = true }.Start();
                 }
             }
             catch (SocketException) { }
         }) { IsBackground = true }.Start();
     }
-
-    public void Stop() { _listener.Stop(); }
 
     void Serve(TcpClient client)
     {

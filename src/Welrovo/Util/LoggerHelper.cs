@@ -6,7 +6,6 @@ namespace Welrovo.Util
     [Flags]
     public enum LogLevel
     {
-        NONE = 0,
         DEBUG = 1,
         INFO = 2,
         WARNING = 4,
