@@ -33,7 +33,8 @@ public class GuildTests
         using (GameHost host = new GameHost())
         {
             host.LogIn();
-            int received = Servers.Game1.Received.Count;
+            int received;
+            lock (Servers.Game1.Received) received = Servers.Game1.Received.Count;
             UI_BianJiGongGao_win win = Open(host);
             win.m_n9.text = "一二三四五六七八九十一二三四五六七八九十一";
             host.Click(win, "n12");
