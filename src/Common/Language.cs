@@ -21,13 +21,7 @@ public class Language
 
     public void init(string path, bool isInitial)
     {
-        Dictionary<string, string> table = isInitial ? m_initialTable : m_table;
-        foreach (string line in Resources.Load<TextAsset>(path).text.Split('\n'))
-        {
-            string[] pair = line.Trim().Split(new char[] { '=' }, 2);
-            if (pair.Length == 2)
-                table[pair[0]] = pair[1];
-        }
+        SettingData.ReadPairs(Resources.Load<TextAsset>(path).text, isInitial ? m_initialTable : m_table);
     }
 
     public string GetString(string key, bool isInitial, object[] args)
