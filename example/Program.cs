@@ -1,6 +1,6 @@
 // Unity's part, nothing more: builds the scene Unity would load - one GameObject "Main" with
 // Initializer - and runs its frames in real time, taking a player's commands from standard input:
-// show | click <Window> <path> | type <Window> <path> <text> | key Escape | send <GameObject> <method> <arg>
+// show | click <Window> <path> | type <Window> <path> <text> | key Escape | send <GameObject> <method> [<arg>]
 // | open <Window> | wait <seconds> | quit. A path joins child names or list item indexes with dots.
 using System;
 using System.Collections.Concurrent;

@@ -51,10 +51,11 @@ namespace UnityEngine
             return Player.scene.Find(g => g.name == name);
         }
 
-        /// <summary>What native code does with UnitySendMessage: calls the method on every component.</summary>
+        /// <summary>What native code does with UnitySendMessage: calls the method on every component; a method without parameters ignores the value.</summary>
         public void SendMessage(string methodName, object value)
         {
-            foreach (Component c in components.ToArray()) Player.Send(c, methodName, value);
+            foreach (Component c in components.ToArray())
+                if (!Player.Send(c, methodName, value)) Player.Send(c, methodName);
         }
     }
 
@@ -130,14 +131,15 @@ namespace UnityEngine
 
         static bool Alive(Component c) { return c.gameObject.components.Contains(c); }
 
-        internal static void Send(object target, string method, params object[] args)
+        internal static bool Send(object target, string method, params object[] args)
         {
             for (Type t = target.GetType(); t != null; t = t.BaseType)
             {
                 MethodInfo m = t.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly,
                     null, args.Select(a => a == null ? typeof(string) : a.GetType()).ToArray(), null);
-                if (m != null) { m.Invoke(target, args); return; }
+                if (m != null) { m.Invoke(target, args); return true; }
             }
+            return false;
         }
     }
 

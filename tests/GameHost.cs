@@ -43,7 +43,7 @@ public class GameHost : IDisposable
     readonly string[] _saved = { File.ReadAllText(Path.Combine(Res, "Setting.txt")), File.ReadAllText(Path.Combine(Res, "ServerList.xml")) };
     public readonly string DataPath;
 
-    public GameHost(RuntimePlatform platform = RuntimePlatform.WindowsEditor, string identifier = "Test", string dataPath = null, string serverList = null)
+    public GameHost(RuntimePlatform platform = RuntimePlatform.WindowsEditor, string identifier = "Test", string dataPath = null, string serverList = null, float startSeconds = 2.5f)
     {
         RuntimeHelpers.RunClassConstructor(typeof(Servers).TypeHandle);
         Reset();
@@ -54,7 +54,7 @@ public class GameHost : IDisposable
         File.WriteAllText(Path.Combine(Res, "Setting.txt"), _saved[0].Replace("identifier=Test", "identifier=" + identifier));
         if (serverList != null) File.WriteAllText(Path.Combine(Res, "ServerList.xml"), serverList);
         new GameObject("Main").AddComponent<Initializer>();
-        Player.Step(2.5f);
+        Player.Step(startSeconds);
     }
 
     public string Output { get { return _output.ToString(); } }

@@ -1,6 +1,6 @@
 // Stand-in for the game server: speaks the client's wire (4-byte length, 4-byte code, protobuf) with
 // the client's own message classes and codes. It knows one account with a role (KnownAccount); any
-// other account is new. It prints every request and keeps it in Received.
+// other account is new. It prints every request, keeps it in Received, and prints when a client goes.
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -68,6 +68,7 @@ public class GameServer
         }
         catch (Exception) { }
         lock (_clients) _clients.Remove(stream);
+        Console.WriteLine("[game " + _port + "] connection closed");
     }
 
     void Login(NetworkStream stream, string account)
