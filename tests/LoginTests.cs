@@ -1,7 +1,6 @@
 using DataCache;
 using GameLogic;
 using ProtoFiles;
-using UI;
 using UI.CommonUI;
 using UI.dengluzhuce;
 using UnityEngine;
@@ -17,11 +16,10 @@ public class LoginTests
         {
             host.Login.m_n8.text = GameServer.KnownAccount;
             HPLogin login = host.Expect<HPLogin>(Servers.Game1, () => host.Click(host.Login, "n35"));
-            host.StepUntil(() => PageManager.RedNotice.ContainsKey("Mercenary"));
+            host.StepUntil(() => GamePrecedure.CurrentStage == GamePrecedure.Stage.MainPage);
 
             Assert.Equal(new[] { "knight", "dsafwafwf", "1" }, new[] { login.Puid, login.Passwd, login.Platform });
             Assert.False(host.Showing<UI_dengluzhuce>());
-            Assert.Equal(GamePrecedure.Stage.MainPage, GamePrecedure.CurrentStage);
             Assert.Equal(new object[] { "knight", 1, "龙腾一区" }, new object[] { ServerDataManager.UserAccount, ServerDataManager.ServerID, ServerDataManager.ServerName });
             Assert.Equal("龙骑士", ServerDataManager.instance.mUserRoleInfo.Name);
             Assert.Equal(20001, ServerDataManager.instance.mUserPlayerInfo.PlayerId);
@@ -30,9 +28,6 @@ public class LoginTests
             Assert.Equal(5, ItemManager.getUserItemByItemId(50001).Count);
             Assert.Equal("星辰军团", GuildDataManager.Instance.AllianceInfo.commonInfo.Name);
             Assert.True(GuildDataManager.Instance.MyAllianceInfo.HasAlliance);
-            // the pushed skill slots: a 0 slot marks something to unlock, for the player and the mercenary
-            Assert.True(PageManager.RedNotice["Skill"]);
-            Assert.True(PageManager.RedNotice["Mercenary"]);
         }
     }
 

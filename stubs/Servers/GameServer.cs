@@ -15,7 +15,7 @@ public class GameServer
 {
     public const string KnownAccount = "knight";
     public const int RoleId = 10001;
-    public const int MercenaryId = 2;
+    public const int MercenaryId = 7;
     public List<object> Received = new List<object>();
 
     readonly int _port;
@@ -83,7 +83,8 @@ public class GameServer
         ret.RoleInfo = new RoleInfo { RoleId = RoleId, Name = "龙骑士", Level = 30 };
         ret.PlayerInfo = new PlayerInfo { PlayerId = 20001, Gold = 5000, VipLevel = 3 };
         ret.SkillInfos.Add(new SkillInfo { Id = 1, RoleId = RoleId, ItemId = 101, SkillLevel = 1, Exp = 30 });
-        ret.SkillInfos.Add(new SkillInfo { Id = 2, RoleId = MercenaryId, ItemId = 201, SkillLevel = 1, Exp = 0 });
+        ret.SkillInfos.Add(new SkillInfo { Id = 2, RoleId = MercenaryId, ItemId = 701, SkillLevel = 0, Exp = 0 });
+        ret.SkillInfos.Add(new SkillInfo { Id = 3, RoleId = MercenaryId, ItemId = 703, SkillLevel = 0, Exp = 0 });
         ret.Items.Add(new ItemInfo { Id = 50001, Count = 5 });
         ret.Alliance = new AllianceInfo { commonInfo = new AllianceCommonInfo { Name = "星辰军团" } };
         Send(stream, ret);
