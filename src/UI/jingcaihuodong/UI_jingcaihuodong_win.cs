@@ -62,6 +62,7 @@ namespace UI.jingcaihuodong
 
 		private void OnOpenActivitySyncS(HPOpenActivitySyncS obj)
 		{
+			mActivityInfos.RemoveAll(a => a.id == ActivityConfig.CLOSED);
 			foreach (OpenActivity item in obj.Activity)
 			{
 				if (HasSameActivity(item.ActivityId))
@@ -93,6 +94,7 @@ namespace UI.jingcaihuodong
 
 		void InitUi()
 		{
+			m_n8.RemoveChildrenToPool();
 			int less = Assets.Scripts.GameLogic.GameConfig.Count["MinActivity"] - mActivityInfos.Count;
 			if (less > 0)
 			{
