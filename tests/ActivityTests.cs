@@ -23,20 +23,19 @@ public class ActivityTests
         using (GameHost host = new GameHost())
         {
             UI_jingcaihuodong_win win = OpenWithPush(host);
-            GObject first = null;
-            for (int push = 0; push < 2; push++)
+            void AssertListed()
             {
-                // A second push lists each activity once, as the first did.
-                if (push > 0)
-                {
-                    Servers.Game1.PushActivities();
-                    host.StepUntil(() => win.m_n8.numChildren != 5 || win.m_n8.GetChildAt(0) != first);
-                }
                 UI_VIPxiaokuang[] entries = Enumerable.Range(0, win.m_n8.numChildren).Select(i => (UI_VIPxiaokuang)win.m_n8.GetChildAt(i)).ToArray();
                 Assert.Equal(new[] { "累计登录", "大额充值", "成长之路", "敬请期待", "敬请期待" }, entries.Select(e => e.m_n1.text));
                 Assert.Equal(new[] { true, true, true, false, false }, entries.Select(e => e.m_n2.visible));
-                first = entries[0];
             }
+            AssertListed();
+
+            // A second push lists each activity once, as the first did.
+            GObject first = win.m_n8.GetChildAt(0);
+            Servers.Game1.PushActivities();
+            host.StepUntil(() => win.m_n8.numChildren != 5 || win.m_n8.GetChildAt(0) != first);
+            AssertListed();
 
             host.Click(win, "n8.1");
             Assert.Equal(7, host.Window<UI_daechongzhi_win>().m_n18.numChildren);
