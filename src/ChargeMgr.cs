@@ -152,7 +152,7 @@ public class ChargeMgr
 			if (identifier.CompareTo ("meltavik")==0)
 			{
 				string info = string.Format("http://pay-portal.example/wap/?m={0}&username={1}&fee={2}&jinzhua={3}&jinzhub={4}&jinzhuc={5}", 
-			                            ServerDataManager.Channel, ServerDataManager.UserAccount, price.ToString(),
+			                            ServerDataManager.Channel, System.Uri.EscapeDataString(ServerDataManager.UserAccount), price.ToString(),
 			                            ServerDataManager.ServerID, ServerDataManager.instance.mUserPlayerInfo.PlayerId, productId);
 				 
 				using (AndroidJavaClass cls = new AndroidJavaClass("com.elvivio.ElviVioUtil"))
@@ -163,7 +163,7 @@ public class ChargeMgr
 			}else
 			{
 				string info = string.Format("http://pay-web.example/web/?m={0}&username={1}&fee={2}&jinzhua={3}&jinzhub={4}&jinzhuc={5}&qqyc=1&nameyc=1&zhidu=1", 
-			                            ServerDataManager.Channel, ServerDataManager.UserAccount, price.ToString(),
+			                            ServerDataManager.Channel, System.Uri.EscapeDataString(ServerDataManager.UserAccount), price.ToString(),
 			                            ServerDataManager.ServerID, ServerDataManager.instance.mUserPlayerInfo.PlayerId, productId);
 				Application.OpenURL(info);
 			

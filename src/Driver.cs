@@ -304,7 +304,7 @@ public class Driver : MonoBehaviour {
                 builder.Append("wechatpay?");
             }
             builder.Append("username=");
-            builder.Append(ServerDataManager.instance.mUserRoleInfo.Name);
+            builder.Append(Uri.EscapeDataString(ServerDataManager.instance.mUserRoleInfo.Name));
             builder.Append("&playerid=");
             builder.Append(ServerDataManager.instance.mUserPlayerInfo.PlayerId.ToString());
             builder.Append("&product_id=");
@@ -334,7 +334,8 @@ public class Driver : MonoBehaviour {
         System.IO.StreamWriter writer = new System.IO.StreamWriter(request.GetRequestStream(), Encoding.ASCII);  
         writer.Write(postDataStr);  
         writer.Flush();
-        System.Net.HttpWebResponse response = (System.Net.HttpWebResponse)request.GetResponse();
+        writer.Close();
+        using System.Net.HttpWebResponse response = (System.Net.HttpWebResponse)request.GetResponse();
         string encoding = response.ContentEncoding;
         if (encoding == null || encoding.Length < 1)
         {
@@ -352,7 +353,7 @@ public class Driver : MonoBehaviour {
         request.Method = "GET";
         request.ContentType = "text/html;charset=UTF-8";
 
-        System.Net.HttpWebResponse response = (System.Net.HttpWebResponse)request.GetResponse();
+        using System.Net.HttpWebResponse response = (System.Net.HttpWebResponse)request.GetResponse();
         System.IO.Stream myResponseStream = response.GetResponseStream();
         System.IO.StreamReader myStreamReader = new System.IO.StreamReader(myResponseStream, Encoding.UTF8);
         string retString = myStreamReader.ReadToEnd();

@@ -166,7 +166,7 @@ public class SDKHandler
 
     private void checkToken(string username,string token){
         string url = "http://sdkapi.platform.example/index.php?c=sdk&a=checkToken";
-        string param = "&username="+username+"&token="+token;
+        string param = "&username="+System.Uri.EscapeDataString(username)+"&token="+System.Uri.EscapeDataString(token);
         string result = HttpGet(url, param);
         Dictionary<string, object> info = Json.Decode(result) as Dictionary<string, object>;
         string code = info["code"].ToString();
@@ -184,7 +184,7 @@ public class SDKHandler
         HttpWebRequest request = (HttpWebRequest)WebRequest.Create(Url + postDataStr);
         request.Method = "GET";
         request.ContentType = "text/html;charset=UTF-8";
-        HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+        using HttpWebResponse response = (HttpWebResponse)request.GetResponse();
         Stream myResponseStream = response.GetResponseStream();
         StreamReader myStreamReader = new StreamReader(myResponseStream, System.Text.Encoding.UTF8);
         string retString = myStreamReader.ReadToEnd();

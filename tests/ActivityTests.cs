@@ -43,6 +43,20 @@ public class ActivityTests
     }
 
     [Fact]
+    public void AClosedWindowTakesNoMorePushes()
+    {
+        using (GameHost host = new GameHost())
+        {
+            UI_jingcaihuodong_win closed = OpenWithPush(host);
+            UIManager.Instance.CloseWindow("UI_jingcaihuodong_win");
+            UIManager.Instance.OpenWindow("UI_jingcaihuodong_win");
+            Servers.Game1.PushActivities();
+            host.StepUntil(() => host.Window<UI_jingcaihuodong_win>().m_n8.numChildren > 0);
+            Assert.Equal(0, closed.m_n8.numChildren);
+        }
+    }
+
+    [Fact]
     public void ClosedEntriesOpenNothingAndWindowsOfTheLargerProgramAreLogged()
     {
         using (GameHost host = new GameHost())

@@ -4,6 +4,7 @@ using System.Security.Cryptography;
 using System.Text;
 using GameLogic;
 using ProtoFiles;
+using UI;
 using UI.dengluzhuce;
 using UnityEngine;
 using Welrovo.Game;
@@ -75,7 +76,7 @@ public class SdkLoginTests
             Assert.Contains("GET http://fsdk.sdkhost.example:8888/fsdk/android/user/get?token=tok9&sign=" + sign, Servers.Web.Requests);
             Assert.Equal(guid, host.Login.m_n8.text);
             HPLogin login = host.Expect<HPLogin>(Servers.Game1, () => host.Click(host.Login, "n35"));
-            Assert.Equal(new[] { guid, "tok9", "qinglong" }, Fields(login));
+            Assert.Equal(new[] { guid, guid, "qinglong" }, Fields(login));
 
             host.Login.m_n8.text = "typed";
             host.Send("SDKCallBack", string.Empty);
@@ -122,6 +123,13 @@ public class SdkLoginTests
             Assert.Equal("网络异常", host.Tip.text);
             host.Send("TencentLoginout", string.Empty);
             Assert.Equal(Activity + "loginoutUnity()", AndroidJavaObject.Calls.Last());
+
+            // A closed login screen no longer takes the SDK's answers; the one brought back does.
+            UIManager.Instance.CloseWindow("UI_dengluzhuce");
+            host.Send("TencentLoginout", string.Empty);
+            host.Send("TencentCallBack", "x#other#y#1");
+            Assert.Equal(string.Empty, login.m_n8.text);
+            Assert.Equal("other", host.Login.m_n8.text);
         }
     }
 

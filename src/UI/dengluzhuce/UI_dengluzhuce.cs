@@ -179,6 +179,7 @@ namespace UI.dengluzhuce
 			{
 				m_n8.enabled = false;
 				UIManager.Instance.OpenWindow("UI_Login_win", false, true);
+				EventDispatcher.RemoveEventListener(Events.WinLoginEvents.LOGIN_SUCCESS, onWinLoginSuccess);
 				EventDispatcher.AddEventListener(Events.WinLoginEvents.LOGIN_SUCCESS, onWinLoginSuccess);
 			}
             checkNoticeRed();
@@ -218,6 +219,8 @@ namespace UI.dengluzhuce
 			m_n40.m_n15.onClick.Remove(WXLogin);
 			EventDispatcher.RemoveEventListener<string>(Events.UIEvents.LoginSuccess185, onLoginSuccess185);
 			EventDispatcher.RemoveEventListener<HPLoginRet>(Events.UIEvents.LoginRet, OnLoginRet);
+			EventDispatcher.RemoveEventListener<string>(Events.UIEvents.LoginSuccesTencent, LoginSuccesTencent);
+			EventDispatcher.RemoveEventListener(Events.WinLoginEvents.LOGIN_SUCCESS, onWinLoginSuccess);
         }
 
 		private void OnClickLoginBtn()
@@ -335,7 +338,7 @@ namespace UI.dengluzhuce
 			}
 			else
 			{
-				if (serverInfoList.Count > 0)
+				if (serverInfoList != null && serverInfoList.Count > 0)
 				{
 					currentSelectIP = serverInfoList[0].IP;
 					currentSelectPort = serverInfoList[0].Port;
@@ -390,7 +393,7 @@ namespace UI.dengluzhuce
 			token = username;
 			if (SettingData.GetContent("identifier").CompareTo("qinglong") == 0)
 			{
-				string uidondata = "token=" + token + "&sign=" + GetUid(username);
+				string uidondata = "token=" + Uri.EscapeDataString(token) + "&sign=" + GetUid(username);
 				string json = Driver.HttpGet("http://fsdk.sdkhost.example:8888/fsdk/android/user/get", uidondata);
 				JsonData ret = LitJson.JsonMapper.ToObject(json);
 				if (ret["code"].ToString() == "0")
@@ -422,7 +425,7 @@ namespace UI.dengluzhuce
             string[] info = username.Split('#');
             m_n8.text = info[1];
             loginMsg = username;
-            SerializeManager.Instance.SetContent("Account", username);
+            SerializeManager.Instance.SetContent("Account", info[1]);
             ShowLogoutBtn(true);
         }
 
@@ -461,7 +464,7 @@ namespace UI.dengluzhuce
 				{
                     ServerDataManager.instance.ReLoginWithoutSDK();
 
-                    string uidondata = "token=" + token + "&sign=" + GetUid(msg);
+                    string uidondata = "token=" + Uri.EscapeDataString(token) + "&sign=" + GetUid(msg);
 					string json = Driver.HttpGet("http://fsdk.sdkhost.example:8888/fsdk/android/user/get", uidondata);
 					JsonData ret = LitJson.JsonMapper.ToObject(json);
 					if (ret["code"].ToString() == "0")
@@ -471,6 +474,7 @@ namespace UI.dengluzhuce
 						loginMsg = ServerDataManager.UserAccount;
 						m_n8.text = ServerDataManager.UserAccount;
 						SerializeManager.Instance.SetContent("Account", ServerDataManager.UserAccount);
+						return;
 					}
 					else
 					{

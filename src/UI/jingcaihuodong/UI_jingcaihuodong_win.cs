@@ -121,6 +121,7 @@ namespace UI.jingcaihuodong
 		public override void Dispose()
 		{
 			base.Dispose();
+			Welrovo.Util.EventDispatcher.RemoveEventListener<HPOpenActivitySyncS>(Welrovo.Util.Events.ActivityEvents.OpenActivitySyncS, OnOpenActivitySyncS);
 		}
 
 		protected override void OnShown()

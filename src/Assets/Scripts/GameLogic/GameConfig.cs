@@ -18,7 +18,7 @@ namespace Assets.Scripts.GameLogic
         /// </summary>
         public const string RedColor = "[color=#FF0000]{0}[/color]";
         public const string GreenColor = "[color=#00FF00]{0}[/color]";
-        public const string WhiteColor = "[color=#000000]{0}[/color]";
+        public const string WhiteColor = "[color=#FFFFFF]{0}[/color]";
         public const int MaxMercenarySkill = 4;
         public const int autoAllianceFightCost = 100;
         public const int kickNeedCost = 50;

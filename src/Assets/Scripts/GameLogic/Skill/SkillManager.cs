@@ -430,7 +430,7 @@ namespace Assets.Scripts.GameLogic.Skill
                 {
                     HPSkillLevelup hpSkillLevelup = new HPSkillLevelup();
                     hpSkillLevelup.SkillId = itemId;
-                    hpSkillLevelup.ItemId = item.Id; 
+                    hpSkillLevelup.ItemId = id; 
                     hpSkillLevelup.ItemCount = count; 
                     ServerProxy.Instance.SendPakcet(hpSkillLevelup);
 
