@@ -74,7 +74,6 @@ namespace UI.dengluzhuce
 			_userName = m_n8.asTextInput;
             M_n9 = m_n9;
             M_n8 = m_n8;
-            List<ServerInfo> serverInfoList = ServerDataManager.instance.ServerInfo;
             SetIpAndPort();//给currentSelectIP赋值
             SetRecentlyName();
             string accountName = SerializeManager.Instance.GetContent("Account");
@@ -280,13 +279,12 @@ namespace UI.dengluzhuce
 			List<ServerInfo> serverInfoList = ServerDataManager.instance.ServerInfo;
 			if (PlayerPrefs.HasKey("RecentlyID"))
 			{
-				int tempId = PlayerPrefs.GetInt("RecentlyID");
+				int recentId = PlayerPrefs.GetInt("RecentlyID");
 				if (serverInfoList != null)
 				{
 					bool isFind = false;
 					for (int i = 0; i < serverInfoList.Count; i++)
 					{
-						int recentId = tempId;
 						if (recentId == serverInfoList[i].ID)
 						{
 							isFind = true;
@@ -393,7 +391,7 @@ namespace UI.dengluzhuce
 			token = username;
 			if (SettingData.GetContent("identifier").CompareTo("qinglong") == 0)
 			{
-				string uidondata = "token=" + Uri.EscapeDataString(token) + "&sign=" + GetUid(username);
+				string uidondata = "token=" + Uri.EscapeDataString(token) + "&sign=" + GetSign(username);
 				string json = Driver.HttpGet("http://fsdk.sdkhost.example:8888/fsdk/android/user/get", uidondata);
 				JsonData ret = LitJson.JsonMapper.ToObject(json);
 				if (ret["code"].ToString() == "0")
@@ -464,7 +462,7 @@ namespace UI.dengluzhuce
 				{
                     ServerDataManager.instance.ReLoginWithoutSDK();
 
-                    string uidondata = "token=" + Uri.EscapeDataString(token) + "&sign=" + GetUid(msg);
+                    string uidondata = "token=" + Uri.EscapeDataString(token) + "&sign=" + GetSign(msg);
 					string json = Driver.HttpGet("http://fsdk.sdkhost.example:8888/fsdk/android/user/get", uidondata);
 					JsonData ret = LitJson.JsonMapper.ToObject(json);
 					if (ret["code"].ToString() == "0")
@@ -564,7 +562,7 @@ namespace UI.dengluzhuce
 			SerializeManager.Instance.SetContent("Pass", WinUserModel.Instance.pwd);
 		}
 
-		private string GetUid(string token)
+		private string GetSign(string token)
 		{			
 			string src = "YOUR_SIGN_KEY" + token;
 			string returnStr = String.Empty;
