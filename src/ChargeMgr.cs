@@ -53,9 +53,6 @@ public class ChargeMgr
     public static void OnTallaZoPay2(ShopItem item)
     {
         orderId = "xxxxxxxx";
-        float m_amount = item.ProductPrice * 100;
-        string _guildName = string.Empty;
-        string _chargeAddress = "http://203.0.113.10:25668/qltpay";
         SDKHandler.inst.Recharge(new System.Object[0]);
     }
 

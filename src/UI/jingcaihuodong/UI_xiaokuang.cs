@@ -171,36 +171,33 @@ namespace UI.jingcaihuodong
 			Welrovo.Util.LoggerHelper.Error("tallazo Recharge begin" + ChargeMgr.Num.ToString());
 			if (ChargeMgr._currentItem.ProductId == msg.GoodsId)
 			{
-				float m_amount = ChargeMgr._currentItem.ProductPrice * 100;
-				string _guildName = String.Empty;
-				string _chargeAddress = "http://" + Welrovo.Game.ServerDataManager.ChargeInfomation[Welrovo.Game.ServerDataManager.ServerID].ChargeAddress;
-				int _Ratio = 10;
+				float amount = ChargeMgr._currentItem.ProductPrice * 100;
+				string guildName = String.Empty;
+				string chargeAddress = "http://" + Welrovo.Game.ServerDataManager.ChargeInfomation[Welrovo.Game.ServerDataManager.ServerID].ChargeAddress;
 
 
 
-				string tmptest = "元宝";
-				byte[] bytes = System.Text.Encoding.UTF8.GetBytes(tmptest);
-				string str = System.Text.Encoding.UTF8.GetString(bytes);
-				Welrovo.Util.LoggerHelper.Error("moneyName: " + str);
+				string moneyName = "元宝";
+				Welrovo.Util.LoggerHelper.Error("moneyName: " + moneyName);
 
-				byte[] temp = System.Text.Encoding.Default.GetBytes(tmptest);
-				byte[] temp1 = System.Text.Encoding.Convert(System.Text.Encoding.Default, System.Text.Encoding.UTF8, temp);
-				string testString = System.Text.Encoding.Default.GetString(temp1);
+				byte[] defaultBytes = System.Text.Encoding.Default.GetBytes(moneyName);
+				byte[] utf8Bytes = System.Text.Encoding.Convert(System.Text.Encoding.Default, System.Text.Encoding.UTF8, defaultBytes);
+				string testString = System.Text.Encoding.Default.GetString(utf8Bytes);
 				Welrovo.Util.LoggerHelper.Error("testString" + testString);
 
 				if (GuildDataManager.Instance.MyAllianceInfo != null && GuildDataManager.Instance.MyAllianceInfo.HasAlliance)
 				{
-					_guildName = GuildDataManager.Instance.AllianceInfo.commonInfo.Name;
+					guildName = GuildDataManager.Instance.AllianceInfo.commonInfo.Name;
 				}
 				else
 				{
-					_guildName = string.Empty;
+					guildName = string.Empty;
 				}
 
 				Welrovo.Util.LoggerHelper.Error(msg.OrderSerial + "#"
 				+ ChargeMgr._currentItem.ProductName + "#"
 				+ ChargeMgr._currentItem.ProductId.ToString() + "#"
-				+ m_amount.ToString() + "#"
+				+ amount.ToString() + "#"
 				+ Welrovo.Game.ServerDataManager.ServerID.ToString() + "#"
 				+ Welrovo.Game.ServerDataManager.ServerName + "#"
 				+ Welrovo.Game.ServerDataManager.instance.mUserPlayerInfo.PlayerId.ToString() + "#"
@@ -208,9 +205,9 @@ namespace UI.jingcaihuodong
 				+ Welrovo.Game.ServerDataManager.instance.mUserRoleInfo.Level.ToString() + "#"
 				+ Welrovo.Game.ServerDataManager.instance.mUserPlayerInfo.Gold.ToString() + "#"
 				+ Welrovo.Game.ServerDataManager.instance.mUserPlayerInfo.VipLevel.ToString() + "#"
-				+ _guildName + "#"
+				+ guildName + "#"
 				+ Welrovo.Game.ServerDataManager.UserAccount + "#"
-				+ _chargeAddress
+				+ chargeAddress
 				);
 
 				SDKHandler.inst.Recharge(
@@ -219,7 +216,7 @@ namespace UI.jingcaihuodong
 		                   msg.OrderSerial, 
 		                   ChargeMgr._currentItem.ProductName,
 		                   ChargeMgr._currentItem.ProductId,
-		                    m_amount,//金额_单位分
+		                    amount,//金额_单位分
 		                    Welrovo.Game.ServerDataManager.ServerID.ToString(),  //区服id
 		                    Welrovo.Game.ServerDataManager.ServerName, //区服名字
 		                    Welrovo.Game.ServerDataManager.instance.mUserPlayerInfo.PlayerId.ToString(), //角色id
@@ -227,10 +224,10 @@ namespace UI.jingcaihuodong
 		                    Welrovo.Game.ServerDataManager.instance.mUserRoleInfo.Level.ToString(), //角色级别
                             Welrovo.Game.ServerDataManager.instance.mUserPlayerInfo.Gold.ToString(), //角色货币数量
                             Welrovo.Game.ServerDataManager.instance.mUserPlayerInfo.VipLevel.ToString(), //角色vip等级
-		                    _guildName,//公会名称
+		                    guildName,//公会名称
 		                    Welrovo.Game.ServerDataManager.UserAccount,
-		                    _chargeAddress,
-                            str //元宝的名字
+		                    chargeAddress,
+                            moneyName //元宝的名字
 		                }
 				
 		        );
