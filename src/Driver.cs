@@ -67,7 +67,7 @@ public class Driver : MonoBehaviour {
 
 		GamePrecedure.Init();
 		VersionManager.Instance.Init();
-		DontDestroyOnLoad (gameObject.transform.gameObject);
+		DontDestroyOnLoad (gameObject);
 
 		EventDispatcher.AddEventListener(Events.InitEvent.BeginPhase2, Init2);
 		//安卓平台需要监听当前动态存储的次数，处理下载后重启游戏的问题

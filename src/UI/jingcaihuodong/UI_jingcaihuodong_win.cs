@@ -81,7 +81,7 @@ namespace UI.jingcaihuodong
 				info.newVersion = newVersion;
 				info.id = item.ActivityId;
 				info.order = ActivityConfig.instance.DataMap[item.ActivityId].order;
-				info.isNew = (oldVersion < newVersion ? true : false);
+				info.isNew = oldVersion < newVersion;
 				mActivityInfos.Add(info);
 			}
 			mActivityInfos.Sort((ActivityInfo a1, ActivityInfo a2) =>
@@ -110,7 +110,7 @@ namespace UI.jingcaihuodong
 				UI_VIPxiaokuang component = (UI_VIPxiaokuang)m_n8.AddItemFromPool();
 				component.InitUi(item);
 			}
-			m_n8.onClickItem.Add(new EventCallback1(OnVIPItemClick));
+			m_n8.onClickItem.Add(OnVIPItemClick);
 		}
 
 		void OnVIPItemClick(EventContext context)
