@@ -95,7 +95,7 @@ public class SkillTests
         {
             host.LogIn();
             SkillManager sm = SkillManager.instance;
-            Assert.Equal(new[] { 5, 10, 20 }, sm.getMerAllSkill(7).Select(s => s.levelLimit));
+            Assert.Equal(new[] { 5, 10, 20 }, sm.getMerAllSkill(GameServer.MercenaryId).Select(s => s.levelLimit));
             Assert.Equal(new[] { 1, 5 }, sm.getMerAllSkill(1).Select(s => s.levelLimit));
             Assert.Null(sm.getMerAllSkill(0));
             Assert.Equal(new[] { 2, 3 }, sm.getOpenSkillListByRoleId(GameServer.MercenaryId).Select(s => s.Id));
