@@ -38,9 +38,9 @@ public static class iosSDKmanager
     public static void Onlogin() { Record("Onlogin"); }
     public static void InitIos185SDK() { Record("InitIos185SDK"); }
 
-    public static void Charge(string a1, string a2, string a3, string a4, string a5, string a6, string a7, string a8, string a9)
+    public static void Charge(string account, string serverId, string price, string roleName, string playerId, string productId, string a7, string a8, string a9)
     {
-        Record("Charge", a1, a2, a3, a4, a5, a6, a7, a8, a9);
+        Record("Charge", account, serverId, price, roleName, playerId, productId, a7, a8, a9);
     }
 
     static void Record(string method, params string[] args)
